@@ -1205,10 +1205,21 @@ namespace OWC11 {
         }
         
         /// <summary>
-        /// Only calls GC.SuppressFinalize. Connections made by add_ methods stay advised, and the
-        /// connection point stays held, until each handler is removed.
+        /// Under the lock, unadvises every helper's connection in list order and releases the
+        /// connection point, which puts the provider back in its starting state, then suppresses
+        /// finalization.
         /// </summary>
         public void Dispose() {
+            lock (this) {
+                if ((this.m_ConnectionPoint != null)) {
+                    foreach (IChartEvents_SinkHelper helper in this.m_aEventSinkHelpers) {
+                        this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                    }
+                    Marshal.ReleaseComObject(this.m_ConnectionPoint);
+                    this.m_ConnectionPoint = null;
+                    this.m_aEventSinkHelpers = null;
+                }
+            }
             GC.SuppressFinalize(this);
         }
     }
