@@ -276,9 +276,13 @@ namespace OWC11 {
         /// The teardown that Dispose invokes and that the runtime runs when the provider is
         /// collected undisposed: under the lock, unadvises every helper in list order and releases
         /// the connection point. On the finalizer thread an exception would end the process, so
-        /// any is caught and ignored.
+        /// any is caught and ignored. When the process is ending it returns at once: the runtime
+        /// may already have let go of the connection point, and there is nothing left to unadvise.
         /// </summary>
         ~_DataSourceControlEvent_EventProvider() {
+            if (Environment.HasShutdownStarted) {
+                return;
+            }
             try {
                 lock (this) {
                     if (m_ConnectionPoint != null) {

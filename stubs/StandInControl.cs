@@ -51,6 +51,7 @@ namespace Stubs {
         readonly Guid eventInterface;
         readonly IntPtr container;
         readonly IntPtr connectionPoint;
+        object connectionPointWrapper;
         // Advised sinks by cookie. Cookies only grow, so key order is the order of advising.
         readonly SortedDictionary<int, object> sinks = new SortedDictionary<int, object>();
         int lastCookie;
@@ -154,6 +155,10 @@ namespace Stubs {
             }
             ppCP = control.connectionPoint;
             AddRef(ppCP);
+            // Mono hands the provider this same cached wrapper. Held by the control, which lives as
+            // long as the process, it is not finalized before the provider is, as the runtime that
+            // the providers are written for ensures.
+            control.connectionPointWrapper = Marshal.GetObjectForIUnknown(ppCP);
             return S_OK;
         }
 

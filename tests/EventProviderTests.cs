@@ -5,15 +5,14 @@ using System.Linq.Expressions;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
+using System.Threading;
 using OWC11;
 using Stubs;
 using Xunit;
 
 // Each provider is created as the runtime creates it, from its _Event interface's
 // ComEventInterfaceAttribute, over a stand-in control, and driven through that interface. Every
-// provider is disposed after its test: under Mono, a data source provider that the collector
-// finalizes with handlers still connected may find its connection point's wrapper already finalized,
-// and Mono then aborts the process instead of throwing.
+// provider that a test opens is disposed after it.
 public class EventProviderTests : IDisposable {
     readonly List<Connection> connections = new List<Connection>();
 
@@ -168,6 +167,34 @@ public class EventProviderTests : IDisposable {
         connection.Add(first, handlers[first]);
         connection.Fire(first);
         Assert.Single(connection.Calls[handlers[first]]);
+    }
+
+    [Fact]
+    public void ADataSourceProviderThatNobodyDisposedDisconnectsEveryHandlerWhenCollected() {
+        StandInControl control = null;
+        Dictionary<Delegate, List<object[]>> calls = null;
+        Dictionary<string, object[]> fired = null;
+        // Made and dropped on a thread of its own, so that no stale slot of this stack keeps the
+        // provider alive under Mono's conservative stack scan.
+        var thread = new Thread(() => {
+            var connection = new Connection(typeof(_DataSourceControlEvent_Event));
+            fired = connection.Events.Take(2).ToDictionary(e => e, connection.Arguments);
+            foreach (string eventName in fired.Keys) {
+                connection.Add(eventName, connection.Handler(eventName));
+            }
+            control = connection.Control;
+            calls = connection.Calls;
+        });
+        thread.Start();
+        thread.Join();
+        GC.Collect();
+        GC.WaitForPendingFinalizers();
+
+        Assert.Equal(0, control.Connections);
+        foreach (var pair in fired) {
+            control.Fire(pair.Key, pair.Value);
+        }
+        Assert.All(calls.Values, Assert.Empty);
     }
 
     [Theory, MemberData(nameof(EventInterfaces))]
