@@ -2198,8 +2198,8 @@ namespace OWC11 {
     public void Dispose()
     {
       this.Finalize();
-      // Finalization is suppressed after the explicit call, so the runtime does not run the
-      // finalizer again on this instance.
+      // Finalize here is the provider's own teardown method, which the runtime never calls; the
+      // class has no finalizer, so suppressing finalization changes nothing.
       GC.SuppressFinalize(this);
     }
   }
