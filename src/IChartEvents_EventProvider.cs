@@ -35,9 +35,9 @@ namespace OWC11 {
         /// </summary>
         private void Init() {
             IConnectionPoint pCP = null;
-            {Guid tempVar = new Guid(new byte[] {122, 11, 130, 86, 95, 94, 139, 71, 153, 174, 35, 10, 122, 212, 49, 18});
-            m_ConnectionPointContainer.FindConnectionPoint(ref tempVar, out pCP);}
-            this.m_ConnectionPoint = ((IConnectionPoint)(pCP));
+            Guid iid = typeof(IChartEvents).GUID;
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out pCP);
+            this.m_ConnectionPoint = pCP;
             // The list is created here rather than in the constructor, so it is rebuilt whenever
             // the connection point is and the two stay in step.
             this.m_aEventSinkHelpers = new ArrayList();
@@ -58,14 +58,14 @@ namespace OWC11 {
                 // Advise hands the helper to the component as an event sink. The returned cookie
                 // is the only handle Unadvise accepts for this connection, so it must be kept with
                 // the helper.
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 // Only this one delegate field is set, so each helper carries exactly one handler
                 // and remove_ methods can match it by that field alone.
                 helper.m_DataSetChangeDelegate = value;
                 // Holding the helper here keeps it referenced for as long as its connection lasts
                 // and keeps its cookie reachable for removal.
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -87,7 +87,7 @@ namespace OWC11 {
                         // instances into the list.
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_DataSetChangeDelegate != null) 
-                                    && (((System.Delegate)(helper.m_DataSetChangeDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_DataSetChangeDelegate.Equals(value) == true))) {
                             // The entry leaves the list before Unadvise runs. If Unadvise throws,
                             // the list is already one shorter while the connection point is still
                             // held.
@@ -126,10 +126,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_DblClickDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -143,7 +143,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_DblClickDelegate != null) 
-                                    && (((System.Delegate)(helper.m_DblClickDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_DblClickDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -169,10 +169,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_ClickDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -187,7 +187,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_ClickDelegate != null) 
-                                    && (((System.Delegate)(helper.m_ClickDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_ClickDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -213,10 +213,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_KeyDownDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -230,7 +230,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_KeyDownDelegate != null) 
-                                    && (((System.Delegate)(helper.m_KeyDownDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_KeyDownDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -256,10 +256,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_KeyUpDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -273,7 +273,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_KeyUpDelegate != null) 
-                                    && (((System.Delegate)(helper.m_KeyUpDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_KeyUpDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -299,10 +299,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_KeyPressDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -316,7 +316,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_KeyPressDelegate != null) 
-                                    && (((System.Delegate)(helper.m_KeyPressDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_KeyPressDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -342,10 +342,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_BeforeKeyDownDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -359,7 +359,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_BeforeKeyDownDelegate != null) 
-                                    && (((System.Delegate)(helper.m_BeforeKeyDownDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_BeforeKeyDownDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -385,10 +385,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_BeforeKeyUpDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -402,7 +402,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_BeforeKeyUpDelegate != null) 
-                                    && (((System.Delegate)(helper.m_BeforeKeyUpDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_BeforeKeyUpDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -428,10 +428,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_BeforeKeyPressDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -445,7 +445,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_BeforeKeyPressDelegate != null) 
-                                    && (((System.Delegate)(helper.m_BeforeKeyPressDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_BeforeKeyPressDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -471,10 +471,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_MouseDownDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -488,7 +488,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_MouseDownDelegate != null) 
-                                    && (((System.Delegate)(helper.m_MouseDownDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_MouseDownDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -514,10 +514,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_MouseMoveDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -531,7 +531,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_MouseMoveDelegate != null) 
-                                    && (((System.Delegate)(helper.m_MouseMoveDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_MouseMoveDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -557,10 +557,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_MouseUpDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -574,7 +574,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_MouseUpDelegate != null) 
-                                    && (((System.Delegate)(helper.m_MouseUpDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_MouseUpDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -600,10 +600,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_MouseWheelDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -617,7 +617,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_MouseWheelDelegate != null) 
-                                    && (((System.Delegate)(helper.m_MouseWheelDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_MouseWheelDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -643,10 +643,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_SelectionChangeDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -660,7 +660,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_SelectionChangeDelegate != null) 
-                                    && (((System.Delegate)(helper.m_SelectionChangeDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_SelectionChangeDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -686,10 +686,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_BeforeScreenTipDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -703,7 +703,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_BeforeScreenTipDelegate != null) 
-                                    && (((System.Delegate)(helper.m_BeforeScreenTipDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_BeforeScreenTipDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -729,10 +729,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_CommandEnabledDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -746,7 +746,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_CommandEnabledDelegate != null) 
-                                    && (((System.Delegate)(helper.m_CommandEnabledDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_CommandEnabledDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -772,10 +772,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_CommandCheckedDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -789,7 +789,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_CommandCheckedDelegate != null) 
-                                    && (((System.Delegate)(helper.m_CommandCheckedDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_CommandCheckedDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -815,10 +815,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_CommandTipTextDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -832,7 +832,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_CommandTipTextDelegate != null) 
-                                    && (((System.Delegate)(helper.m_CommandTipTextDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_CommandTipTextDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -859,10 +859,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_CommandBeforeExecuteDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -876,7 +876,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_CommandBeforeExecuteDelegate != null) 
-                                    && (((System.Delegate)(helper.m_CommandBeforeExecuteDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_CommandBeforeExecuteDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -902,10 +902,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_CommandExecuteDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -919,7 +919,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_CommandExecuteDelegate != null) 
-                                    && (((System.Delegate)(helper.m_CommandExecuteDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_CommandExecuteDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -946,10 +946,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_BeforeContextMenuDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -963,7 +963,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_BeforeContextMenuDelegate != null) 
-                                    && (((System.Delegate)(helper.m_BeforeContextMenuDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_BeforeContextMenuDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -989,10 +989,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_BeforeRenderDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -1006,7 +1006,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_BeforeRenderDelegate != null) 
-                                    && (((System.Delegate)(helper.m_BeforeRenderDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_BeforeRenderDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -1032,10 +1032,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_AfterRenderDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -1049,7 +1049,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_AfterRenderDelegate != null) 
-                                    && (((System.Delegate)(helper.m_AfterRenderDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_AfterRenderDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -1076,10 +1076,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_AfterFinalRenderDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -1093,7 +1093,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_AfterFinalRenderDelegate != null) 
-                                    && (((System.Delegate)(helper.m_AfterFinalRenderDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_AfterFinalRenderDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -1119,10 +1119,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_AfterLayoutDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -1136,7 +1136,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_AfterLayoutDelegate != null) 
-                                    && (((System.Delegate)(helper.m_AfterLayoutDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_AfterLayoutDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
@@ -1162,10 +1162,10 @@ namespace OWC11 {
                 }
                 IChartEvents_SinkHelper helper = new IChartEvents_SinkHelper();
                 int cookie = 0;
-                this.m_ConnectionPoint.Advise(((object)(helper)), out cookie);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 helper.m_dwCookie = cookie;
                 helper.m_ViewChangeDelegate = value;
-                this.m_aEventSinkHelpers.Add(((object)(helper)));
+                this.m_aEventSinkHelpers.Add(helper);
             }
         }
         
@@ -1179,7 +1179,7 @@ namespace OWC11 {
                     for (int i = 0; i < count; i = (i + 1)) {
                         IChartEvents_SinkHelper helper = ((IChartEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                         if (((helper.m_ViewChangeDelegate != null) 
-                                    && (((System.Delegate)(helper.m_ViewChangeDelegate)).Equals(((System.Delegate)(value))) == true))) {
+                                    && (helper.m_ViewChangeDelegate.Equals(value) == true))) {
                             this.m_aEventSinkHelpers.RemoveAt(i);
                             this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                             if ((count > 1)) {
