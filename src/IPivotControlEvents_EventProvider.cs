@@ -28,15 +28,14 @@ namespace OWC11 {
     /// </summary>
     private void Init()
     {
-      IConnectionPoint tmp;
-      // These 16 bytes are the interface ID of the event source. The Guid(byte[]) constructor
-      // throws unless exactly 16 bytes are given.
-      Guid tmp0 =  new Guid((new byte[] {((byte) (136)), ((byte) (241)), ((byte) (224)), ((byte) (111)), ((byte) (191)), ((byte) (69)), ((byte) (205)), ((byte) (68)), ((byte) (190)), ((byte) (69)), ((byte) (68)), ((byte) (79)), ((byte) (22)), ((byte) (2)), ((byte) (28)), ((byte) (79))}));
+      IConnectionPoint connectionPoint;
+      // The interface ID of the event source.
+      Guid iid = typeof(IPivotControlEvents).GUID;
       // Through these interop signatures a failing HRESULT arrives as an exception, for example
       // when the container has no such connection point. m_ConnectionPoint then stays null and the
       // next add tries the lookup again.
-      this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-      this.m_ConnectionPoint = (IConnectionPoint)tmp;
+      this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
+      this.m_ConnectionPoint = connectionPoint;
       // The list is created only once the lookup has returned, so a failed lookup leaves both
       // fields null.
       this.m_aEventSinkHelpers = new ArrayList();
@@ -59,18 +58,18 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
         // Advise runs before the helper is listed. If it throws, the list is unchanged and there
         // is no cookie to undo.
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
         // The cookie is the only handle Unadvise accepts, so it is stored on the helper that
         // remove will later find.
-        tmp.m_dwCookie = tmp0;
+        helper.m_dwCookie = cookie;
         // Only this delegate field is set; the helper's other event fields stay null.
-        tmp.m_SelectionChangeDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        helper.m_SelectionChangeDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -93,35 +92,35 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
+          int count;
           // Count is read once, before any removal. It covers helpers for every event kind, not
           // just SelectionChange.
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
               // Delegate equality matches the same method on the same target, so a new delegate
               // built from the same method and object also matches. Only the first match is
               // removed. Helpers registered for other events have this field null, hence the null
               // check before Equals.
-              if (((tmp1.m_SelectionChangeDelegate != null) 
-                          && (tmp1.m_SelectionChangeDelegate.Equals(handler) == true)))
+              if (((helper.m_SelectionChangeDelegate != null) 
+                          && (helper.m_SelectionChangeDelegate.Equals(handler) == true)))
               {
-                // Removing at tmp0 shifts later entries down. The loop leaves right after this, so
+                // Removing at index shifts later entries down. The loop leaves right after this, so
                 // neither the stale index nor the stale Count is used again.
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                // The Count read above was taken before the removal, so "tmp > 1" asks whether any
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                // The Count read above was taken before the removal, so "count > 1" asks whether any
                 // helper of any event kind is still listed. With three helpers, Count 3 leaves
                 // two, so only this connection is dropped and the shared connection point stays
                 // open. With Count 1 the list is now empty, so execution falls through and tears
                 // the connection down.
-                if ((tmp > 1))
+                if ((count > 1))
                 {
                   break;
                 }
@@ -135,9 +134,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -158,13 +157,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_ViewChangeDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_ViewChangeDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -185,22 +184,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_ViewChangeDelegate != null) 
-                          && (tmp1.m_ViewChangeDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_ViewChangeDelegate != null) 
+                          && (helper.m_ViewChangeDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -209,9 +208,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -232,13 +231,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_DataChangeDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_DataChangeDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -259,22 +258,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_DataChangeDelegate != null) 
-                          && (tmp1.m_DataChangeDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_DataChangeDelegate != null) 
+                          && (helper.m_DataChangeDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -283,9 +282,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -305,13 +304,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_PivotTableChangeDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_PivotTableChangeDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -332,22 +331,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_PivotTableChangeDelegate != null) 
-                          && (tmp1.m_PivotTableChangeDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_PivotTableChangeDelegate != null) 
+                          && (helper.m_PivotTableChangeDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -356,9 +355,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -379,13 +378,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_BeforeQueryDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_BeforeQueryDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -405,22 +404,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_BeforeQueryDelegate != null) 
-                          && (tmp1.m_BeforeQueryDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_BeforeQueryDelegate != null) 
+                          && (helper.m_BeforeQueryDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -429,9 +428,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -451,13 +450,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_QueryDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_QueryDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -478,22 +477,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_QueryDelegate != null) 
-                          && (tmp1.m_QueryDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_QueryDelegate != null) 
+                          && (helper.m_QueryDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -502,9 +501,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -524,13 +523,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_OnConnectDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_OnConnectDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -551,22 +550,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_OnConnectDelegate != null) 
-                          && (tmp1.m_OnConnectDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_OnConnectDelegate != null) 
+                          && (helper.m_OnConnectDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -575,9 +574,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -597,13 +596,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_OnDisconnectDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_OnDisconnectDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -624,22 +623,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_OnDisconnectDelegate != null) 
-                          && (tmp1.m_OnDisconnectDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_OnDisconnectDelegate != null) 
+                          && (helper.m_OnDisconnectDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -648,9 +647,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -671,13 +670,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_MouseDownDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_MouseDownDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -697,22 +696,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_MouseDownDelegate != null) 
-                          && (tmp1.m_MouseDownDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_MouseDownDelegate != null) 
+                          && (helper.m_MouseDownDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -721,9 +720,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -743,13 +742,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_MouseMoveDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_MouseMoveDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -770,22 +769,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_MouseMoveDelegate != null) 
-                          && (tmp1.m_MouseMoveDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_MouseMoveDelegate != null) 
+                          && (helper.m_MouseMoveDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -794,9 +793,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -816,13 +815,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_MouseUpDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_MouseUpDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -843,22 +842,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_MouseUpDelegate != null) 
-                          && (tmp1.m_MouseUpDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_MouseUpDelegate != null) 
+                          && (helper.m_MouseUpDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -867,9 +866,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -889,13 +888,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_MouseWheelDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_MouseWheelDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -915,22 +914,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_MouseWheelDelegate != null) 
-                          && (tmp1.m_MouseWheelDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_MouseWheelDelegate != null) 
+                          && (helper.m_MouseWheelDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -939,9 +938,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -961,13 +960,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_ClickDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_ClickDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -988,22 +987,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_ClickDelegate != null) 
-                          && (tmp1.m_ClickDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_ClickDelegate != null) 
+                          && (helper.m_ClickDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1012,9 +1011,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1034,13 +1033,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_DblClickDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_DblClickDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1061,22 +1060,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_DblClickDelegate != null) 
-                          && (tmp1.m_DblClickDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_DblClickDelegate != null) 
+                          && (helper.m_DblClickDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1085,9 +1084,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1107,13 +1106,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_CommandEnabledDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_CommandEnabledDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1134,22 +1133,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_CommandEnabledDelegate != null) 
-                          && (tmp1.m_CommandEnabledDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_CommandEnabledDelegate != null) 
+                          && (helper.m_CommandEnabledDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1158,9 +1157,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1180,13 +1179,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_CommandCheckedDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_CommandCheckedDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1206,22 +1205,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_CommandCheckedDelegate != null) 
-                          && (tmp1.m_CommandCheckedDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_CommandCheckedDelegate != null) 
+                          && (helper.m_CommandCheckedDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1230,9 +1229,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1252,13 +1251,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_CommandTipTextDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_CommandTipTextDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1279,22 +1278,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_CommandTipTextDelegate != null) 
-                          && (tmp1.m_CommandTipTextDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_CommandTipTextDelegate != null) 
+                          && (helper.m_CommandTipTextDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1303,9 +1302,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1325,13 +1324,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_CommandBeforeExecuteDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_CommandBeforeExecuteDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1352,22 +1351,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_CommandBeforeExecuteDelegate != null) 
-                          && (tmp1.m_CommandBeforeExecuteDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_CommandBeforeExecuteDelegate != null) 
+                          && (helper.m_CommandBeforeExecuteDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1376,9 +1375,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1398,13 +1397,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_CommandExecuteDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_CommandExecuteDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1424,22 +1423,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_CommandExecuteDelegate != null) 
-                          && (tmp1.m_CommandExecuteDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_CommandExecuteDelegate != null) 
+                          && (helper.m_CommandExecuteDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1448,9 +1447,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1470,13 +1469,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_KeyDownDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_KeyDownDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1497,22 +1496,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_KeyDownDelegate != null) 
-                          && (tmp1.m_KeyDownDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_KeyDownDelegate != null) 
+                          && (helper.m_KeyDownDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1521,9 +1520,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1543,13 +1542,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_KeyUpDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_KeyUpDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1570,22 +1569,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_KeyUpDelegate != null) 
-                          && (tmp1.m_KeyUpDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_KeyUpDelegate != null) 
+                          && (helper.m_KeyUpDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1594,9 +1593,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1616,13 +1615,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_KeyPressDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_KeyPressDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1643,22 +1642,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_KeyPressDelegate != null) 
-                          && (tmp1.m_KeyPressDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_KeyPressDelegate != null) 
+                          && (helper.m_KeyPressDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1667,9 +1666,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1689,13 +1688,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_BeforeKeyDownDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_BeforeKeyDownDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1715,22 +1714,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_BeforeKeyDownDelegate != null) 
-                          && (tmp1.m_BeforeKeyDownDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_BeforeKeyDownDelegate != null) 
+                          && (helper.m_BeforeKeyDownDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1739,9 +1738,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1761,13 +1760,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_BeforeKeyUpDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_BeforeKeyUpDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1788,22 +1787,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_BeforeKeyUpDelegate != null) 
-                          && (tmp1.m_BeforeKeyUpDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_BeforeKeyUpDelegate != null) 
+                          && (helper.m_BeforeKeyUpDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1812,9 +1811,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1834,13 +1833,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_BeforeKeyPressDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_BeforeKeyPressDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1861,22 +1860,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_BeforeKeyPressDelegate != null) 
-                          && (tmp1.m_BeforeKeyPressDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_BeforeKeyPressDelegate != null) 
+                          && (helper.m_BeforeKeyPressDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1885,9 +1884,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1907,13 +1906,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_BeforeContextMenuDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_BeforeContextMenuDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -1934,22 +1933,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_BeforeContextMenuDelegate != null) 
-                          && (tmp1.m_BeforeContextMenuDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_BeforeContextMenuDelegate != null) 
+                          && (helper.m_BeforeContextMenuDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -1958,9 +1957,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -1980,13 +1979,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_StartEditDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_StartEditDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -2006,22 +2005,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_StartEditDelegate != null) 
-                          && (tmp1.m_StartEditDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_StartEditDelegate != null) 
+                          && (helper.m_StartEditDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -2030,9 +2029,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -2052,13 +2051,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_EndEditDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_EndEditDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -2079,22 +2078,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_EndEditDelegate != null) 
-                          && (tmp1.m_EndEditDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_EndEditDelegate != null) 
+                          && (helper.m_EndEditDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -2103,9 +2102,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
@@ -2125,13 +2124,13 @@ namespace OWC11 {
         {
           this.Init();
         }
-        IPivotControlEvents_SinkHelper tmp;
-        tmp = new IPivotControlEvents_SinkHelper();
-        int tmp0 = default(int);
-        this.m_ConnectionPoint.Advise(tmp, out tmp0);
-        tmp.m_dwCookie = tmp0;
-        tmp.m_BeforeScreenTipDelegate = handler;
-        this.m_aEventSinkHelpers.Add(((object)(tmp)));
+        IPivotControlEvents_SinkHelper helper;
+        helper = new IPivotControlEvents_SinkHelper();
+        int cookie = default(int);
+        this.m_ConnectionPoint.Advise(helper, out cookie);
+        helper.m_dwCookie = cookie;
+        helper.m_BeforeScreenTipDelegate = handler;
+        this.m_aEventSinkHelpers.Add(helper);
       }
       finally {
         if (lockTaken1) System.Threading.Monitor.Exit(this);
@@ -2152,22 +2151,22 @@ namespace OWC11 {
         }
         else
         {
-          int tmp;
-          tmp = this.m_aEventSinkHelpers.Count;
-          int tmp0;
-          tmp0 = 0;
-          if ((tmp0 < tmp))
+          int count;
+          count = this.m_aEventSinkHelpers.Count;
+          int index;
+          index = 0;
+          if ((index < count))
           {
             do
             {
-              IPivotControlEvents_SinkHelper tmp1;
-              tmp1 = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[tmp0]));
-              if (((tmp1.m_BeforeScreenTipDelegate != null) 
-                          && (tmp1.m_BeforeScreenTipDelegate.Equals(handler) == true)))
+              IPivotControlEvents_SinkHelper helper;
+              helper = ((IPivotControlEvents_SinkHelper)(this.m_aEventSinkHelpers[index]));
+              if (((helper.m_BeforeScreenTipDelegate != null) 
+                          && (helper.m_BeforeScreenTipDelegate.Equals(handler) == true)))
               {
-                this.m_aEventSinkHelpers.RemoveAt(tmp0);
-                this.m_ConnectionPoint.Unadvise(tmp1.m_dwCookie);
-                if ((tmp > 1))
+                this.m_aEventSinkHelpers.RemoveAt(index);
+                this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
+                if ((count > 1))
                 {
                   break;
                 }
@@ -2176,9 +2175,9 @@ namespace OWC11 {
                 m_aEventSinkHelpers = null;
                 break;
               }
-              tmp0 = (tmp0 + 1);
+              index = (index + 1);
             }
-            while ((tmp0 < tmp));
+            while ((index < count));
           }
         }
       }
