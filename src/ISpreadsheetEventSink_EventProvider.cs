@@ -30,12 +30,12 @@ namespace OWC11
 
             // The interface ID passed by reference to FindConnectionPoint to select the connection
             // point.
-            Guid g = new Guid("{D248015C-C0F4-4DCA-B34E-387B835AD043}");
+            Guid iid = typeof(ISpreadsheetEventSink).GUID;
             // The ComTypes FindConnectionPoint turns a failure HRESULT into an exception. If the
             // control does not expose this interface, the add throws before any helper exists and
             // both fields stay null.
-            m_ConnectionPointContainer.FindConnectionPoint(ref g, out connectionPoint);
-            m_ConnectionPoint = (IConnectionPoint)connectionPoint;
+            m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
+            m_ConnectionPoint = connectionPoint;
             // A new list is created each time Init runs. After a release the old list was already
             // null, so no registered helper is dropped here.
             m_aEventSinkHelpers = new ArrayList();
