@@ -3,7 +3,6 @@ namespace OWC11 {
     using System.Reflection;
     using System.Runtime.InteropServices;
     using System.Runtime.InteropServices.ComTypes;
-    using System.Runtime.Serialization.Formatters;
 
     using System;
 
@@ -32,16 +31,15 @@ namespace OWC11 {
         /// here does not drop any registered sink.
         /// </summary>
         private void Init() {
-            IConnectionPoint connectionPoint1 = null;
+            IConnectionPoint connectionPoint = null;
             // This is the IID of the event interface whose connection point is requested.
-            // Guid(byte[]) needs exactly 16 bytes and reads them in the Guid's own field layout.
-            Guid GUID_ManagedInterface = new Guid(new byte[] { 233, 14, 0, 0x47, 0x74, 12, 5, 0x4a, 0x9a, 0x41, 0xd6, 0x49, 0xd3, 0xf6, 0x7d, 233 });
+            Guid GUID_ManagedInterface = typeof(_DataSourceControlEvent).GUID;
 
             // The container returns the connection point for that IID. A failing HRESULT comes
             // back as an exception before either field is assigned, so a later add_ call tries
             // Init again.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref GUID_ManagedInterface, out connectionPoint1);
-            this.m_ConnectionPoint = (IConnectionPoint)connectionPoint1;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref GUID_ManagedInterface, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new ArrayList();
         }
 
@@ -66,13 +64,13 @@ namespace OWC11 {
                 // Each subscription gets its own sink and its own Advise, even when the same
                 // handler is added twice. The control then holds one connection per added handler.
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
+                int cookie;
                 // If Advise throws, the helper never reaches the list and the finally block still
                 // releases the lock.
-                this.m_ConnectionPoint.Advise(helper, out num);
+                this.m_ConnectionPoint.Advise(helper, out cookie);
                 // The cookie is kept on the helper because remove_AfterDelete passes it to
                 // Unadvise to disconnect this sink alone.
-                helper.m_dwCookie = num;
+                helper.m_dwCookie = cookie;
                 // Only the AfterDelete slot is set on this helper, so remove_AfterDelete can match
                 // it while the other remove_ methods look at their own slots.
                 helper.m_AfterDeleteDelegate = handler;
@@ -100,9 +98,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_AfterInsertDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -126,9 +124,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_AfterUpdateDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -152,9 +150,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_BeforeCollapseDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -178,9 +176,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_BeforeDeleteDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -204,9 +202,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_BeforeExpandDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -230,9 +228,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_BeforeFirstPageDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -256,9 +254,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_BeforeInitialBindDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -282,9 +280,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_BeforeInsertDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -308,9 +306,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_BeforeLastPageDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -334,9 +332,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_BeforeNextPageDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -360,9 +358,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_BeforeOverwriteDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -386,9 +384,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_BeforePreviousPageDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -412,9 +410,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_BeforeUpdateDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -437,9 +435,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_CurrentDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -462,9 +460,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_DataErrorDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -488,9 +486,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_DataPageCompleteDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -513,9 +511,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_DirtyDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -538,9 +536,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_FocusDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -563,9 +561,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_RecordExitDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -589,9 +587,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_RecordsetSaveProgressDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -614,9 +612,9 @@ namespace OWC11 {
                 }
 
                 var helper = new _DataSourceControlEvent_SinkHelper();
-                int num;
-                this.m_ConnectionPoint.Advise(helper, out num);
-                helper.m_dwCookie = num;
+                int cookie;
+                this.m_ConnectionPoint.Advise(helper, out cookie);
+                helper.m_dwCookie = cookie;
                 helper.m_UndoDelegate = handler;
                 this.m_aEventSinkHelpers.Add(helper);
             }
@@ -640,11 +638,11 @@ namespace OWC11 {
                 // removed, and in both cases the call does nothing. A handler that was never added
                 // also leaves everything unchanged.
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
                     // A do-while runs its body before testing, so this check keeps an empty list
                     // from being indexed at 0.
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             // Delegate Equals compares target and method, so an equal delegate
@@ -659,16 +657,16 @@ namespace OWC11 {
                                 // This is the cookie Advise returned in add_AfterDelete, and it
                                 // identifies exactly this sink to the control.
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                // num still holds the count read before RemoveAt, so num > 1 means
+                                // count still holds the size read before RemoveAt, so count > 1 means
                                 // other sinks are still connected and the shared connection point
                                 // must stay open. For example, with 3 helpers, removing one leaves
                                 // 2 and only this sink is unadvised.
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
                                 // This is reached only when the removed helper was the last one
-                                // (num was 1). The connection point's runtime callable wrapper is
+                                // (count was 1). The connection point's runtime callable wrapper is
                                 // released at once instead of waiting for garbage collection.
                                 Marshal.ReleaseComObject(this.m_ConnectionPoint);
                                 // Nulling both fields puts the provider back in its starting
@@ -681,7 +679,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -701,15 +699,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_AfterInsertDelegate != null) && helper.m_AfterInsertDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -719,7 +717,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -739,15 +737,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_AfterUpdateDelegate != null) && helper.m_AfterUpdateDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -757,7 +755,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -777,15 +775,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_BeforeCollapseDelegate != null) && helper.m_BeforeCollapseDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -795,7 +793,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -815,15 +813,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_BeforeDeleteDelegate != null) && helper.m_BeforeDeleteDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -833,7 +831,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -853,15 +851,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_BeforeExpandDelegate != null) && helper.m_BeforeExpandDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -871,7 +869,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -891,15 +889,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_BeforeFirstPageDelegate != null) && helper.m_BeforeFirstPageDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -909,7 +907,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -929,15 +927,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_BeforeInitialBindDelegate != null) && helper.m_BeforeInitialBindDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -947,7 +945,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -967,15 +965,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_BeforeInsertDelegate != null) && helper.m_BeforeInsertDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -985,7 +983,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1005,15 +1003,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_BeforeLastPageDelegate != null) && helper.m_BeforeLastPageDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1023,7 +1021,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1043,15 +1041,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_BeforeNextPageDelegate != null) && helper.m_BeforeNextPageDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1061,7 +1059,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1081,15 +1079,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_BeforeOverwriteDelegate != null) && helper.m_BeforeOverwriteDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1099,7 +1097,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1119,15 +1117,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_BeforePreviousPageDelegate != null) && helper.m_BeforePreviousPageDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1137,7 +1135,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1157,15 +1155,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_BeforeUpdateDelegate != null) && helper.m_BeforeUpdateDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1175,7 +1173,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1195,15 +1193,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_CurrentDelegate != null) && helper.m_CurrentDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1213,7 +1211,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1233,15 +1231,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_DataErrorDelegate != null) && helper.m_DataErrorDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1251,7 +1249,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1271,15 +1269,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_DataPageCompleteDelegate != null) && helper.m_DataPageCompleteDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1289,7 +1287,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1309,15 +1307,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_DirtyDelegate != null) && helper.m_DirtyDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1327,7 +1325,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1347,15 +1345,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_FocusDelegate != null) && helper.m_FocusDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1365,7 +1363,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1385,15 +1383,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_RecordExitDelegate != null) && helper.m_RecordExitDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1403,7 +1401,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1423,15 +1421,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_RecordsetSaveProgressDelegate != null) && helper.m_RecordsetSaveProgressDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1441,7 +1439,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
@@ -1461,15 +1459,15 @@ namespace OWC11 {
             try {
                 System.Threading.Monitor.Enter(this, ref lockTaken);
                 if (this.m_aEventSinkHelpers != null) {
-                    int num = this.m_aEventSinkHelpers.Count;
+                    int count = this.m_aEventSinkHelpers.Count;
                     int index = 0;
-                    if (0 < num) {
+                    if (0 < count) {
                         do {
                             var helper = (_DataSourceControlEvent_SinkHelper)this.m_aEventSinkHelpers[index];
                             if ((helper.m_UndoDelegate != null) && helper.m_UndoDelegate.Equals(handler)) {
                                 this.m_aEventSinkHelpers.RemoveAt(index);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
-                                if (num > 1) {
+                                if (count > 1) {
                                     break;
                                 }
 
@@ -1479,7 +1477,7 @@ namespace OWC11 {
                                 break;
                             }
                             index++;
-                        } while (index < num);
+                        } while (index < count);
                     }
                 }
             }
