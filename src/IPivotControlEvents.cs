@@ -351,9 +351,8 @@ namespace OWC11 {
         /// <summary>
         /// The teardown that Dispose calls: under the lock, unadvises every helper in list order
         /// and releases the connection point, which puts the provider back in its starting state.
-        /// It is a plain method, not a destructor, so the garbage collector never calls it.
         /// </summary>
-        private void Finalize() {
+        private void DisconnectAll() {
             lock (this) {
                 if (m_ConnectionPoint != null) {
                     foreach (IPivotControlEvents_SinkHelper helper in m_aEventSinkHelpers) {

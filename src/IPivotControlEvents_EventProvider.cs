@@ -2196,9 +2196,8 @@ namespace OWC11 {
     }
     public void Dispose()
     {
-      this.Finalize();
-      // Finalize here is the provider's own teardown method, which the runtime never calls; the
-      // class has no finalizer, so suppressing finalization changes nothing.
+      this.DisconnectAll();
+      // The class has no finalizer, so suppressing finalization changes nothing.
       GC.SuppressFinalize(this);
     }
   }
